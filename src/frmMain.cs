@@ -89,9 +89,9 @@ namespace UAReaderToBeaconAdapter
                 toolStripStatusMessage.Text = "Status Check: state=" + sState + " % complete=" + Convert.ToString(iPercent) + " loop=" + Convert.ToString(iLoop) + " of 30";
             } while ((sState != "done") && (iLoop < 30));
 
-            // When the thirtieth check returns "done", iLoop is also 30, so that success is still
-            // reported as a timeout.
-            if (iLoop == 30)
+            // Thirty checks that never returned "done" are a timeout; a thirtieth check that
+            // returns "done" goes on to the report.
+            if ((iLoop == 30) && (sState != "done"))
             {
                 toolStripStatusMessage.Text = "Beacon operation timed out.  Try again later.";
                 System.Windows.Forms.Cursor.Current = Cursors.Default;
@@ -154,7 +154,7 @@ namespace UAReaderToBeaconAdapter
             String sLogin;
             String sURL;
 
-            sURL = "https://api.beaconama.net/v2/eds/read";
+            sURL = Properties.Settings.Default.BeaconBaseURL + "/v2/eds/read";
             sLogin = s_BeaconUsername + ":" + s_BeaconPassword;
 
             // This turns off the Expect: 100-continue handshake for the whole process, so the POST
@@ -287,7 +287,7 @@ namespace UAReaderToBeaconAdapter
             i_Pct_Complete = 0;
 
             sLogin = s_BeaconUsername + ":" + s_BeaconPassword;
-            sBaseURL = "https://api.beaconama.net";
+            sBaseURL = Properties.Settings.Default.BeaconBaseURL;
             ServicePointManager.Expect100Continue = false;
             // The status URL from MakeBeaconRequest is relative, so the base host is prefixed
             // here.
@@ -403,7 +403,7 @@ namespace UAReaderToBeaconAdapter
             s_Err_Msg = "";
 
             sLogin = s_BeaconUsername + ":" + s_BeaconPassword;
-            sBaseURL = "https://api.beaconama.net";
+            sBaseURL = Properties.Settings.Default.BeaconBaseURL;
             ServicePointManager.Expect100Continue = false;
             sURL = sBaseURL + s_Report_URL;
             WebRequest request = WebRequest.Create(sURL);

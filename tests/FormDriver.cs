@@ -24,6 +24,15 @@ namespace UAReaderToBeaconAdapter.Tests
             get { return (ApplicationSettingsBase)typeof(frmMain).Assembly.GetType("UAReaderToBeaconAdapter.Properties.Settings").GetProperty("Default").GetValue(null, null); }
         }
 
+        public static int FreePort()
+        {
+            System.Net.Sockets.TcpListener probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            probe.Start();
+            int iPort = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return iPort;
+        }
+
         public static T Control<T>(Form form, string sName)
         {
             return (T)form.GetType().GetField(sName, Members).GetValue(form);

@@ -129,5 +129,14 @@ namespace UAReaderToBeaconAdapter.Properties {
                 this["SQLPassword"] = value;
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://api.beaconama.net")]
+        public string BeaconBaseURL {
+            get {
+                return ((string)(this["BeaconBaseURL"]));
+            }
+        }
     }
 }
