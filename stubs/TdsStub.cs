@@ -94,7 +94,7 @@ namespace UAReaderToBeaconAdapter.Stubs
                         {
                             // VERSION, ENCRYPTION = not supported (0x02), INSTOPT, MARS, terminator.
                             Send(stream, new byte[] {
-                                0x00, 0, 21, 0, 6, 0x01, 0, 27, 0, 1, 0x02, 0, 28, 0, 1, 0x03, 0, 29, 0, 1, 0xFF,
+                                0x00, 0, 21, 0, 6, 0x01, 0, 27, 0, 1, 0x02, 0, 28, 0, 1, 0x04, 0, 29, 0, 1, 0xFF,
                                 15, 0, 0x07, 0xD0, 0, 0, 0x02, 0x00, 0x00 });
                         }
                         else if (bType == bLogin7)
