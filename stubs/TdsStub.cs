@@ -283,10 +283,10 @@ namespace UAReaderToBeaconAdapter.Stubs
                 writer.Write(0);                                 // user type
                 writer.Write((ushort)0x0001);                    // nullable
                 Type type = dr.GetFieldType(i);
-                if (type == typeof(long) || type == typeof(int) || type == typeof(byte))
+                if (IntSize(type) > 0)
                 {
                     writer.Write((byte)0x26);
-                    writer.Write((byte)(type == typeof(long) ? 8 : type == typeof(int) ? 4 : 1));
+                    writer.Write((byte)IntSize(type));
                 }
                 else if (type == typeof(DateTime))
                 {
@@ -313,11 +313,11 @@ namespace UAReaderToBeaconAdapter.Stubs
                     Type type = dr.GetFieldType(i);
                     if (value is DBNull)
                     {
-                        writer.Write(type == typeof(long) || type == typeof(int) || type == typeof(byte) || type == typeof(DateTime) ? new byte[] { 0 } : new byte[] { 0xFF, 0xFF });
+                        writer.Write(IntSize(type) > 0 || type == typeof(DateTime) ? new byte[] { 0 } : new byte[] { 0xFF, 0xFF });
                     }
-                    else if (type == typeof(long) || type == typeof(int) || type == typeof(byte))
+                    else if (IntSize(type) > 0)
                     {
-                        byte[] bytes = BitConverter.GetBytes(Convert.ToInt64(value)).Take(type == typeof(long) ? 8 : type == typeof(int) ? 4 : 1).ToArray();
+                        byte[] bytes = BitConverter.GetBytes(Convert.ToInt64(value)).Take(IntSize(type)).ToArray();
                         writer.Write((byte)bytes.Length);
                         writer.Write(bytes);
                     }
@@ -342,6 +342,12 @@ namespace UAReaderToBeaconAdapter.Stubs
             writer.Write(0);
             writer.Write(Done(0xFE, 0x0000, 0));
             return data.ToArray();
+        }
+
+        // The byte size of bigint, int and tinyint as INTN; 0 for any other type.
+        static int IntSize(Type type)
+        {
+            return type == typeof(long) ? 8 : type == typeof(int) ? 4 : type == typeof(byte) ? 1 : 0;
         }
 
         static byte[] LoginAck()
