@@ -90,8 +90,8 @@ namespace UAReaderToBeaconAdapter
             } while ((sState != "done") && (iLoop < 30));
 
             // Thirty checks that never returned "done" are a timeout; a thirtieth check that
-            // returns "done" goes on to the report.
-            if ((iLoop == 30) && (sState != "done"))
+            // returns "done" goes on to the report, and one that fails is shown as a failure.
+            if ((iLoop == 30) && (sState != "done") && (bresult == true))
             {
                 toolStripStatusMessage.Text = "Beacon operation timed out.  Try again later.";
                 System.Windows.Forms.Cursor.Current = Cursors.Default;
@@ -99,8 +99,8 @@ namespace UAReaderToBeaconAdapter
             }
             else
             {
-                // A failed status check has already broken out of the loop with bresult false
-                // before iLoop reached 30, so this branch shows the failure.
+                // A failed status check, the thirtieth included, has broken out of the loop with
+                // bresult false, so this branch shows the failure.
                 if (bresult == true)
                 {
                     toolStripStatusMessage.Text = "Beacon status check completed successfully.";
@@ -207,6 +207,7 @@ namespace UAReaderToBeaconAdapter
             if (((HttpWebResponse)response).StatusCode.ToString() != "Accepted")
             {
                 s_Err_Msg = "Credentials were rejected by Beacon";
+                response.Close();
                 bResult = false;
                 return bResult;
             }
@@ -230,9 +231,10 @@ namespace UAReaderToBeaconAdapter
             {
                 responseFromServer = reader.ReadToEnd();
             }
-            catch (WebException ew)
+            catch (Exception ew)
             {
                 s_Err_Msg = ew.Message;
+                response.Close();
                 bResult = false;
                 return bResult;
             }
@@ -310,6 +312,7 @@ namespace UAReaderToBeaconAdapter
             if (((HttpWebResponse)response).StatusCode.ToString() != "OK")
             {
                 s_Err_Msg = "Status request failed";
+                response.Close();
                 bResult = false;
                 return bResult;
             }
@@ -336,9 +339,10 @@ namespace UAReaderToBeaconAdapter
             {
                 responseFromServer = reader.ReadToEnd();
             }
-            catch (WebException ew)
+            catch (Exception ew)
             {
                 s_Err_Msg = ew.Message;
+                response.Close();
                 bResult = false;
                 return bResult;
             }
@@ -424,6 +428,7 @@ namespace UAReaderToBeaconAdapter
             if (((HttpWebResponse)response).StatusCode.ToString() != "OK")
             {
                 s_Err_Msg = "Status request failed";
+                response.Close();
                 bResult = false;
                 return bResult;
             }
@@ -450,9 +455,10 @@ namespace UAReaderToBeaconAdapter
             {
                 responseFromServer = reader.ReadToEnd();
             }
-            catch (WebException ew)
+            catch (Exception ew)
             {
                 s_Err_Msg = ew.Message;
+                response.Close();
                 bResult = false;
                 return bResult;
             }
@@ -742,11 +748,13 @@ namespace UAReaderToBeaconAdapter
         /// <summary>
         /// This writes every out-of-route read within the inclusive date range to the configured
         /// file, overwriting it. When no rows match, the file is left as it was. Errors are shown
-        /// to the user, but the method still returns true.
+        /// to the user and the method returns false; a file cut short by an error is deleted, so
+        /// that the 48-hour check in buttonCreateFile_Click cannot pass it.
         /// </summary>
         private Boolean Get_SQL_OOR_Reads(String s_Earliest_Read_Date, String s_Latest_Read_Date)
         {
             Boolean bResult = true;
+            Boolean bWritingFile = false;
 
             String connetionString = "Server =" + Properties.Settings.Default.SQLInstance + ";Database = FCS; Trusted_Connection = False; User ID=" +
                              Properties.Settings.Default.SQLUsername + "; Password=" + Properties.Settings.Default.SQLPassword + ";";
@@ -793,13 +801,14 @@ namespace UAReaderToBeaconAdapter
                     {
                         using (System.IO.StreamWriter dstFile1 = new System.IO.StreamWriter(Properties.Settings.Default.FCSOutOfRouteFN))
                         {
+                            bWritingFile = true;
                             dstFile1.WriteLine("EndPointID,RawRead,EndPointReadDateTime,DataCollectorID,TamperCount1,EndPointTypeReceived,DataCollectorUserID,ReadDecodedFlag");
 
                             while (dr.Read())
                             {
                                 // The typed getters require the column types to be bigint, string
                                 // and tinyint as read here. A NULL in any column throws and ends
-                                // the retrieval.
+                                // the retrieval, and the file is deleted.
                                 iEndpointID = dr.GetInt64(0);
                                 sRawRead = dr.GetString(1);
                                 dtEndpointReadDateTime = dr.GetDateTime(2);
@@ -820,6 +829,7 @@ namespace UAReaderToBeaconAdapter
                                 iRetrieved++;
                             }
                         }
+                        bWritingFile = false;
                         toolStripStatusMessage.Text = "Out of Route Reads retrieved: " + Convert.ToString(iRetrieved);
                     }
                     else
@@ -834,6 +844,11 @@ namespace UAReaderToBeaconAdapter
 
             catch (Exception ew)
             {
+                if (bWritingFile)
+                {
+                    System.IO.File.Delete(Properties.Settings.Default.FCSOutOfRouteFN);
+                }
+                bResult = false;
                 MessageBox.Show(ew.Message);
                 toolStripStatusMessage.Text = "Exception: " + Properties.Settings.Default.SQLInstance + " not available";
             }
