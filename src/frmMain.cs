@@ -145,8 +145,8 @@ namespace UAReaderToBeaconAdapter
             StreamReader reader;
             String responseFromServer;
 
-            String Read_Columns;
-            Byte[] endpoints;
+            String sPostData;
+            Byte[] byteArray;
 
             s_Err_Msg = "";
             s_Status_URL = "";
@@ -166,16 +166,16 @@ namespace UAReaderToBeaconAdapter
 
             // These header columns fix the layout of the saved report. buttonCreateFile_Click
             // reads the fields by position in exactly this order.
-            Read_Columns = "Header_Columns=" + Uri.EscapeDataString("Account_ID,Meter_ID,Endpoint_SN,Read_Time,Read,Encoder_Read");
-            Read_Columns = Read_Columns + "&Date=" + Uri.EscapeDataString(s_Read_Date);
-            Read_Columns = Read_Columns + "&Tolerance=" + Uri.EscapeDataString(s_Tolerance_Days);
+            sPostData = "Header_Columns=" + Uri.EscapeDataString("Account_ID,Meter_ID,Endpoint_SN,Read_Time,Read,Encoder_Read");
+            sPostData = sPostData + "&Date=" + Uri.EscapeDataString(s_Read_Date);
+            sPostData = sPostData + "&Tolerance=" + Uri.EscapeDataString(s_Tolerance_Days);
 
-            endpoints = Encoding.UTF8.GetBytes(Read_Columns);
+            byteArray = Encoding.UTF8.GetBytes(sPostData);
             // Encoding.Default is the machine's ANSI code page, so non-ASCII characters in the
             // username or password encode according to that setting.
             request.Headers["Authorization"] = "Basic " + Convert.ToBase64String(Encoding.Default.GetBytes(sLogin));
             request.ContentType = "application/x-www-form-urlencoded";
-            request.ContentLength = endpoints.Length;
+            request.ContentLength = byteArray.Length;
 
             try
             {
@@ -189,7 +189,7 @@ namespace UAReaderToBeaconAdapter
             }
 
             // Write the data to the request stream.
-            dataStream.Write(endpoints, 0, endpoints.Length);
+            dataStream.Write(byteArray, 0, byteArray.Length);
             // Close the Stream object.
             dataStream.Close();
             // Get the response.
@@ -246,10 +246,10 @@ namespace UAReaderToBeaconAdapter
             dynamic data = jss.DeserializeObject(responseFromServer);
 
             s_Status_URL = "";
-            dynamic s_Access_URL = "";
+            dynamic s_Status_URL_test = "";
             // When the response has no statusUrl, s_Status_URL stays empty and bResult stays true.
             // Later polling then hits the base URL alone.
-            if (data.TryGetValue("statusUrl", out s_Access_URL))
+            if (data.TryGetValue("statusUrl", out s_Status_URL_test))
             {
                 s_Status_URL = data["statusUrl"];
             }
