@@ -27,7 +27,7 @@ namespace UAReaderToBeaconAdapter
             string sURL_Status;
             string sTolerance;
             string sState;
-            string sTempDate;
+            string sReadDate;
             string sReportURL;
 
             int iPercent;
@@ -54,10 +54,10 @@ namespace UAReaderToBeaconAdapter
             sTolerance = Convert.ToString(iTolerance);
             // The request date is the chosen day at 23:59 with a Z suffix. The local calendar date
             // is sent as if it were UTC, for example 2021-03-05 becomes "2021-03-05T23:59:00Z".
-            sTempDate = dateTimePickerReadDate.Value.ToString("yyyy") + "-" + dateTimePickerReadDate.Value.ToString("MM") + "-" + dateTimePickerReadDate.Value.ToString("dd") + "T23:59:00Z";
+            sReadDate = dateTimePickerReadDate.Value.ToString("yyyy") + "-" + dateTimePickerReadDate.Value.ToString("MM") + "-" + dateTimePickerReadDate.Value.ToString("dd") + "T23:59:00Z";
 
             System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
-            bresult = MakeBeaconRequest(ref sRetMsg, ref sURL_Status, sTolerance, sTempDate, Properties.Settings.Default.BeaconLoginUseStage, Properties.Settings.Default.BeaconLoginUsername, Properties.Settings.Default.BeaconLoginPassword);
+            bresult = MakeBeaconRequest(ref sRetMsg, ref sURL_Status, sTolerance, sReadDate, Properties.Settings.Default.BeaconLoginUseStage, Properties.Settings.Default.BeaconLoginUsername, Properties.Settings.Default.BeaconLoginPassword);
 
             if (bresult == false)
             {
@@ -863,7 +863,7 @@ namespace UAReaderToBeaconAdapter
         /// </summary>
         private void buttonGetFCSOORReadings_Click(object sender, EventArgs e)
         {
-            String sTolerance;
+            String sEarliestReadDate;
             String sReadDate;
 
             DateTime dt = DateTime.Now;
@@ -880,14 +880,14 @@ namespace UAReaderToBeaconAdapter
             dt = dateTimePickerReadDateFCS.Value;
             dt = dt.AddDays(-iTolerance);
 
-            sTolerance = dt.ToString("yyyy") + "-" + dt.ToString("MM") + "-" + dt.ToString("dd") + "T00:00:00Z";
+            sEarliestReadDate = dt.ToString("yyyy") + "-" + dt.ToString("MM") + "-" + dt.ToString("dd") + "T00:00:00Z";
             sReadDate = dateTimePickerReadDateFCS.Value.ToString("yyyy") + "-" + dateTimePickerReadDateFCS.Value.ToString("MM") + "-" + dateTimePickerReadDateFCS.Value.ToString("dd") + "T00:00:00Z";
 
             // The wait cursor is not reset here; Cursor.Current reverts once the UI goes back to
             // handling messages.
             System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
 
-            Get_SQL_OOR_Reads(sTolerance, sReadDate);
+            Get_SQL_OOR_Reads(sEarliestReadDate, sReadDate);
             return;
         }
 
