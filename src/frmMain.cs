@@ -657,10 +657,8 @@ namespace UAReaderToBeaconAdapter
                 return;
             }
 
-            String srcFile = Properties.Settings.Default.BeaconReadingsFN;
-
             System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
-            foreach (string line in System.IO.File.ReadAllLines(srcFile))
+            foreach (string line in System.IO.File.ReadAllLines(Properties.Settings.Default.BeaconReadingsFN))
             {
                 // The split is a plain comma split, so a quoted field holding a comma shifts the
                 // columns. Every line, the header included, must have at least six fields or the
